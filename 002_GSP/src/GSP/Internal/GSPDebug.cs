@@ -1,6 +1,6 @@
 using Valrinor.Base;
 
-using GSPSystem = GSP.System.GSPSystem;
+using GSPSystem = GSP.GSPSystem;
 
 namespace GSP.Internal
 {

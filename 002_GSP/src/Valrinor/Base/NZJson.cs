@@ -1,7 +1,5 @@
 using System;
 using JsonFx.Json;
-using JsonFx.Serialization;
-using JsonFx.Serialization.Resolvers;
 using Valrinor.Base;
 
 namespace Valrinor.Base
