@@ -24,6 +24,7 @@ namespace UnityEngine
 
 		public static void Frame( float seconds )
 		{
+			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach( Behaviour b in Behaviours() ) {
@@ -194,6 +195,7 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float deltaTime;
+		public static float unscaledDeltaTime;
 		public static float fixedDeltaTime = 0.02f;
 		public static float time;
 	}

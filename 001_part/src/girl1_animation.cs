@@ -4,7 +4,7 @@ using UnityEngine;
 /// Dresses this girl from the saved wardrobe flags. For each flag, 2 means worn and 1 means not
 /// worn. A costume replaces the head accessory and skirt choices entirely.
 /// </summary>
-public class girl1 : MonoBehaviour
+public class girl1_animation : MonoBehaviour
 {
     /// <summary>
     /// Every field must be assigned in the inspector. Head, skirt, the hands and the shoes are
@@ -927,6 +927,44 @@ public class girl1 : MonoBehaviour
            }
         }
         
+    }
+
+    /// <summary>
+    /// Takes off all that PutCorrectClothes, CostumeWear, HeadAccessories, SkirtChange and
+    /// SkirtColor switch on: the plain head, girl1_skirt and the default shoes come back, and the
+    /// colours are those of SkirtColor(0).
+    /// </summary>
+    public void ResetCustomization()
+    {
+        string[] worn = { "girl1_head_empty2", "girl1_head_ninja", "girl1_head_hero", "girl1_head_santa", "girl1_head_elf",
+                          "girl1_head_glasses", "girl1_head_clown", "girl1_head_mask", "girl1_head_disco", "girl1_head_crown",
+                          "girl1_skirtHero", "girl1_skirtSanta", "girl1_skirtElf", "girl1_skirt2", "girl1_skirt3",
+                          "hero", "santa", "elf", "PapoutsiNinja", "PapoutsiHero", "PapoutsiSanta", "PapoutsiElf" };
+        string[] plain = { "girl1_head_empty", "girl1_head_spiraki", "girl1_skirt", "PapoutsiL", "PapoutsiR" };
+        GameObject[] parts = { head, skirt, left_hand, right_hand, left_shoe, right_shoe };
+        foreach (GameObject part in parts)
+        {
+            foreach (Transform sprite in part.transform)
+            {
+                if (System.Array.IndexOf(worn, sprite.gameObject.name) >= 0)
+                {
+                    sprite.gameObject.SetActive(false);
+                }
+                if (System.Array.IndexOf(plain, sprite.gameObject.name) >= 0)
+                {
+                    sprite.gameObject.SetActive(true);
+                }
+                // the clown pieces under the mouth and the nose
+                foreach (Transform piece in sprite)
+                {
+                    if (piece.gameObject.name == "girl1_head_clown")
+                    {
+                        piece.gameObject.SetActive(false);
+                    }
+                }
+            }
+        }
+        SkirtColor(0);
     }
 
     /// <summary>
