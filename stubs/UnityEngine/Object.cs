@@ -51,7 +51,7 @@ namespace UnityEngine
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
 			GameObject clone = CloneTree( source, null, map );
 			foreach( KeyValuePair<Object, Object> pair in map ) {
-				if( pair.Key is Component ) CopyFields( (Component)pair.Key, (Component)pair.Value, map );
+				if( pair.Key is Component && !( pair.Key is Transform ) ) CopyFields( (Component)pair.Key, (Component)pair.Value, map );
 			}
 			if( clone.activeInHierarchy ) Engine.Activate( clone );
 			return map[original];
