@@ -162,4 +162,78 @@ static class GameScene
 		}
 		return menu;
 	}
+
+	/// <summary>The shop prefab, opened with NGUITools.AddChild as the game opens it.</summary>
+	public static GameObject ShopPrefab()
+	{
+		GameObject go = Make( "UI_Shop", prefabs, typeof( AudioSource ) );
+		UI_menu_shop shop = go.AddComponent<UI_menu_shop>();
+		shop.target_popup = Popup();
+		Fill( shop, go );
+		foreach( GameObject list in new[] { shop.scroll_help, shop.scroll_clothes, shop.scroll_head, shop.scroll_costume, shop.scroll_gold } ) {
+			list.AddComponent<UITable>();
+			Children( list, "01 Item", "02 Item", "03 Item", "04 Item", "05 Item", "06 Item" );
+		}
+		shop.label.AddComponent<UILabel>();
+		shop.label.AddComponent<UILocalize>();
+		shop.scrollbar.AddComponent<UIScrollBar>();
+		Make( "Text", Make( "UI_Gold", Make( "Menu top", Make( "background box", Make( "Back Panel", go ) ) ) ), typeof( UILabel ) );
+		return go;
+	}
+
+	public static UI_menu_shop OpenShop( string root )
+	{
+		return NGUITools.AddChild( GameObject.Find( root ), ShopPrefab() ).GetComponent<UI_menu_shop>();
+	}
+
+	/// <summary>A level "Pista<world>_<n>": its UI roots, its HUD buttons (off, as under a panel) and "Pista".</summary>
+	public static gameplay Level( string name )
+	{
+		Load( name );
+		Make( "UI Root", null );
+		Make( "UI Root2", null );
+		Make( "UI_Gameplay_Pause", null, typeof( BoxCollider ), typeof( UIKeyBinding ) );
+		Make( "UI_Gameplay_Redo", null, typeof( BoxCollider ) );
+		UI_click_pig pig = Make( "UI_Gameplay_Pig", null, typeof( UI_click_pig ) ).GetComponent<UI_click_pig>();
+		pig.numberPig = Make( "Number", pig.gameObject, typeof( UILabel ) );
+		UI_click_cloud cloud = Make( "UI_Gameplay_Cloud", null, typeof( UI_click_cloud ) ).GetComponent<UI_click_cloud>();
+		cloud.numberLine = Make( "Number", cloud.gameObject, typeof( UILabel ) );
+		foreach( string button in new[] { "Button_not_clicked", "Button_clicked", "Button_clicked_twice" } ) {
+			Make( button, pig.gameObject, typeof( BoxCollider ) );
+			if( button != "Button_clicked_twice" ) Make( button, cloud.gameObject, typeof( BoxCollider ) );
+		}
+		HudOff();
+		gameplay level = Script<gameplay>( "Pista" );
+		Fill( level, null );
+		level.adsPrirezo.transform.SetParent( prefabs.transform );
+		level.gameObject.SetActive( true );
+		return level;
+	}
+
+	/// <summary>Turns the level's HUD buttons off, as a panel opened over them does.</summary>
+	public static void HudOff()
+	{
+		foreach( string hud in new[] { "UI_Gameplay_Pause", "UI_Gameplay_Redo", "UI_Gameplay_Pig", "UI_Gameplay_Cloud" } ) {
+			foreach( BoxCollider c in Colliders( GameObject.Find( hud ) ) ) c.enabled = false;
+			if( GameObject.Find( hud ).GetComponent<UIKeyBinding>() != null ) GameObject.Find( hud ).GetComponent<UIKeyBinding>().enabled = false;
+		}
+	}
+
+	/// <summary>Whether all the level's HUD buttons are on again.</summary>
+	public static bool HudOn()
+	{
+		bool on = GameObject.Find( "UI_Gameplay_Pause" ).GetComponent<UIKeyBinding>().enabled;
+		foreach( string hud in new[] { "UI_Gameplay_Pause", "UI_Gameplay_Redo", "UI_Gameplay_Pig", "UI_Gameplay_Cloud" } ) {
+			foreach( BoxCollider c in Colliders( GameObject.Find( hud ) ) ) on &= c.enabled;
+		}
+		return on;
+	}
+
+	static List<BoxCollider> Colliders( GameObject hud )
+	{
+		List<BoxCollider> list = new List<BoxCollider>();
+		if( hud.GetComponent<BoxCollider>() != null ) list.Add( hud.GetComponent<BoxCollider>() );
+		foreach( Transform button in hud.transform ) if( button.GetComponent<BoxCollider>() != null ) list.Add( button.GetComponent<BoxCollider>() );
+		return list;
+	}
 }
