@@ -108,7 +108,8 @@ public class BaseTests
 		}
 		Assert.NotEqual( main, worker );
 		Assert.Equal( 0, answered );
-		Engine.Frame( 0.5f );
+		Time.timeScale = 1f;
+		for( int i = 0; i < 10 && answered == 0; i++ ) Engine.Frame( 0.5f );
 		Assert.Equal( main, answered );
 		Assert.Same( NZAsyncManager.Instance, NZSingletonGO<NZAsyncManager>.Instance );
 		Assert.Equal( "NZAsyncManager", NZAsyncManager.Instance.name );

@@ -190,13 +190,13 @@ static class GameScene
 	public static gameplay Level( string name )
 	{
 		Load( name );
-		Make( "UI Root", null );
+		GameObject uiRoot = Make( "UI Root", null );
 		Make( "UI Root2", null );
-		Make( "UI_Gameplay_Pause", null, typeof( BoxCollider ), typeof( UIKeyBinding ) );
-		Make( "UI_Gameplay_Redo", null, typeof( BoxCollider ) );
-		UI_click_pig pig = Make( "UI_Gameplay_Pig", null, typeof( UI_click_pig ) ).GetComponent<UI_click_pig>();
+		Make( "UI_Gameplay_Pause", uiRoot, typeof( BoxCollider ), typeof( UIKeyBinding ) );
+		Make( "UI_Gameplay_Redo", uiRoot, typeof( BoxCollider ) );
+		UI_click_pig pig = Make( "UI_Gameplay_Pig", uiRoot, typeof( UI_click_pig ) ).GetComponent<UI_click_pig>();
 		pig.numberPig = Make( "Number", pig.gameObject, typeof( UILabel ) );
-		UI_click_cloud cloud = Make( "UI_Gameplay_Cloud", null, typeof( UI_click_cloud ) ).GetComponent<UI_click_cloud>();
+		UI_click_cloud cloud = Make( "UI_Gameplay_Cloud", uiRoot, typeof( UI_click_cloud ) ).GetComponent<UI_click_cloud>();
 		cloud.numberLine = Make( "Number", cloud.gameObject, typeof( UILabel ) );
 		foreach( string button in new[] { "Button_not_clicked", "Button_clicked", "Button_clicked_twice" } ) {
 			Make( button, pig.gameObject, typeof( BoxCollider ) );

@@ -26,6 +26,7 @@ public class SdkTests
 		int thread = 0;
 		bool done = false;
 		T value = default( T );
+		Time.timeScale = 1f;
 		call( v => { value = v; done = true; thread = Thread.CurrentThread.ManagedThreadId; } );
 		for( int i = 0; i < 200 && !done; i++ ) {
 			Thread.Sleep( 10 );

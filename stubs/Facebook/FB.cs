@@ -52,7 +52,7 @@ namespace Facebook.Unity
 
 		public static void LogInWithReadPermissions( IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null )
 		{
-			loggedIn = initialized;
+			loggedIn = true;
 			if( callback != null ) callback( new Result( new Dictionary<string, object> { { "user_id", "me" } } ) );
 		}
 

@@ -15,7 +15,14 @@ public class UILabel : UIWidget
 
 public class UIProgressBar : UIWidget
 {
-	public float value;
+	float current;
+
+	/// <summary>From 0 to 1; a value outside is clamped.</summary>
+	public float value
+	{
+		get { return current; }
+		set { current = value < 0f ? 0f : value > 1f ? 1f : value; }
+	}
 }
 
 public class UIScrollBar : UIProgressBar
