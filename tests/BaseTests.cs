@@ -114,4 +114,20 @@ public class BaseTests
 		Assert.Same( NZAsyncManager.Instance, NZSingletonGO<NZAsyncManager>.Instance );
 		Assert.Equal( "NZAsyncManager", NZAsyncManager.Instance.name );
 	}
+
+	[Fact]
+	public void SDKManagerIsTheSceneOneElseANewOneKeptAcrossLoads()
+	{
+		Application.LoadLevel( "Menu" );
+		GSPSDKManager placed = new GameObject( "Services" ).AddComponent<GSPSDKManager>();
+		placed.appId = "placed-app";
+		Assert.Same( placed, GSPSDKManager.Instance );
+		Application.LoadLevel( "Pista1_1" );
+		GSPSDKManager made = GSPSDKManager.Instance;
+		Assert.NotSame( placed, made );
+		Assert.Equal( "GSPSDKManager", made.name );
+		Assert.Equal( GSPSystem.GSPDebugLevel.GSP_DEBUG_LEVEL_NONE, made.debugLevel );
+		Application.LoadLevel( "Menu" );
+		Assert.Same( made, GSPSDKManager.Instance );
+	}
 }
