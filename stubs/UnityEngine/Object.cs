@@ -34,8 +34,6 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return base.GetHashCode(); }
 
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
-
 		public static T Instantiate<T>( T original ) where T : Object
 		{
 			return (T)Instantiate( (Object)original );
@@ -64,7 +62,6 @@ namespace UnityEngine
 			map[source.transform] = clone.transform;
 			clone.transform.position = source.transform.position;
 			clone.transform.rotation = source.transform.rotation;
-			clone.transform.localScale = source.transform.localScale;
 			if( parent != null ) clone.transform.SetParent( parent );
 			foreach( Component c in source.components ) {
 				if( c is Transform || c.destroyed ) continue;
@@ -297,7 +294,6 @@ namespace UnityEngine
 
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
-		public Vector3 localScale = new Vector3( 1, 1, 1 );
 
 		public Transform parent
 		{
@@ -315,8 +311,6 @@ namespace UnityEngine
 			if( !was && now ) Engine.Activate( gameObject );
 			else if( was && !now ) Engine.Deactivate( gameObject );
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		public IEnumerator GetEnumerator()
 		{
@@ -342,8 +336,6 @@ namespace UnityEngine
 		public TextAsset( string text ) { _bytes = System.Text.Encoding.UTF8.GetBytes( text ); }
 
 		public byte[] bytes { get { return _bytes; } }
-
-		public string text { get { return System.Text.Encoding.UTF8.GetString( _bytes ); } }
 	}
 
 	public static class Debug
