@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's shared values. The saved ones (SV_* and MN_WORLD*) are read from PlayerPrefs the
-/// first time globals is used and written back by save_globals; the others last one session.
+/// first time globals is used and written back by save_globals; the others last until the game closes.
 /// </summary>
 public static class globals {
 
@@ -27,7 +27,7 @@ public static class globals {
 	public static int[] MN_WORLD3_BUTT = new int[20];
 	public static int[] MN_WORLD4_BUTT = new int[20];
 
-	// this session only
+	// until the game closes
 	public static int MN_RETURNMENU;
 	public static int glob_transition;
 	public static int glob_game_count;
