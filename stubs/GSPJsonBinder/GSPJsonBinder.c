@@ -162,11 +162,9 @@ static void locale_part(int country, char *out, size_t size)
 	if (country) {
 		if (!sep) { snprintf(out, size, "zz"); return; }
 		lang = sep + 1;
-		sep = lang + strcspn(lang, ".@");
-	} else if (!sep) {
-		sep = lang + strcspn(lang, ".@");
 	}
-	n = (size_t)(sep - lang) < size - 1 ? (size_t)(sep - lang) : size - 1;
+	n = strcspn(lang, country ? ".@" : "_.@");
+	if (n > size - 1) n = size - 1;
 	for (size_t i = 0; i < n; i++) out[i] = (char)(lang[i] >= 'A' && lang[i] <= 'Z' ? lang[i] + 32 : lang[i]);
 	out[n] = 0;
 }

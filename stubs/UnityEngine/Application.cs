@@ -25,14 +25,19 @@ namespace UnityEngine
 		/// <summary>LinuxPlayer here; a host may set another to try that player's path.</summary>
 		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
 
+		static string dataPath;
+
 		public static string persistentDataPath
 		{
 			get {
-				string home = Environment.GetEnvironmentVariable( "HOME" ) ?? Path.GetTempPath();
-				Assembly entry = Assembly.GetEntryAssembly();
-				string path = Path.Combine( home, ".config", "unity3d", entry == null ? "Game" : entry.GetName().Name );
-				Directory.CreateDirectory( path );
-				return path;
+				if( dataPath == null ) {
+					string home = Environment.GetEnvironmentVariable( "HOME" ) ?? Path.GetTempPath();
+					Assembly entry = Assembly.GetEntryAssembly();
+					string path = Path.Combine( home, ".config", "unity3d", entry == null ? "Game" : entry.GetName().Name );
+					Directory.CreateDirectory( path );
+					dataPath = path;
+				}
+				return dataPath;
 			}
 		}
 

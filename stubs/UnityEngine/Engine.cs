@@ -117,6 +117,14 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>Sends the messages for a change that made the object active or inactive in the hierarchy.</summary>
+		internal static void Switched( GameObject go, bool wasActive )
+		{
+			bool now = go.activeInHierarchy;
+			if( !wasActive && now ) Activate( go );
+			else if( wasActive && !now ) Deactivate( go );
+		}
+
 		internal static void Activate( GameObject go )
 		{
 			foreach( Component c in go.components.ToArray() ) Wake( c );
@@ -145,7 +153,7 @@ namespace UnityEngine
 				if( c is Behaviour ) Send( c, "Awake", null );
 			}
 			Behaviour b = c as Behaviour;
-			if( b != null && b.enabledSelf && !b.enabledState && !b.destroyed && b.gameObject.activeInHierarchy ) Enable( b );
+			if( b != null && b.enabledSelf && !b.enabledState ) Enable( b );
 		}
 
 		internal static void Enable( Behaviour b )

@@ -170,9 +170,7 @@ namespace UnityEngine
 			if( _activeSelf == value ) return;
 			bool was = activeInHierarchy;
 			_activeSelf = value;
-			bool now = activeInHierarchy;
-			if( !was && now ) Engine.Activate( this );
-			else if( was && !now ) Engine.Deactivate( this );
+			Engine.Switched( this, was );
 		}
 
 		public T GetComponent<T>()
@@ -307,9 +305,7 @@ namespace UnityEngine
 			if( _parent != null ) _parent.children.Remove( this );
 			_parent = newParent;
 			if( newParent != null ) newParent.children.Add( this );
-			bool now = gameObject.activeInHierarchy;
-			if( !was && now ) Engine.Activate( gameObject );
-			else if( was && !now ) Engine.Deactivate( gameObject );
+			Engine.Switched( gameObject, was );
 		}
 
 		public IEnumerator GetEnumerator()
