@@ -331,16 +331,21 @@ public class MenuPartsTests
 		Assert.Equal( 2, globals.SV_HEAD_GLASS );
 		Assert.Equal( 6, PlayerPrefs.GetInt( "SV_CLOTHES_SKIRT1" ) );
 
-		// Cancel keeps the saved outfit and redresses the girl from it.
+		// Cancel keeps the saved outfit and redresses the girl from it, taking the tried-on costume off.
+		globals.SV_COSTUME_SANTA = 1;
 		wardrobe.gameObject.SetActive( true );
 		wardrobe.SetValues();
 		wardrobe.ClickSkirt2();
 		Assert.True( On( girl.skirt, "girl1_skirt2" ) );
+		wardrobe.ClickCostumeSanta();
+		Assert.True( On( girl.head, "girl1_head_santa" ) && On( girl.skirt, "girl1_skirtSanta" ) );
 		wardrobe.ClickCancel();
 		Assert.Equal( 1, globals.SV_CLOTHES_SKIRT2 );
 		Assert.Equal( 1, globals.SV_CLOTHES_COLOR );
+		Assert.Equal( 1, globals.SV_COSTUME_SANTA );
 		Assert.False( wardrobe.girl1.GetComponent<Animator>().GetBool( "wardrobe" ) );
-		Assert.True( On( girl.head, "girl1_head_glasses" ) );
+		Assert.False( On( girl.head, "girl1_head_santa" ) || On( girl.skirt, "girl1_skirtSanta" ) || On( girl.left_hand, "santa" ) );
+		Assert.True( On( girl.head, "girl1_head_glasses" ) && On( girl.skirt, "girl1_skirt" ) );
 	}
 
 	[Fact]

@@ -640,6 +640,7 @@ public class UI_menu_wardrobe : MonoBehaviour {
 
 		// The character is redressed from the saved values, undoing the previews applied by the
 		// click handlers.
+		girl1.gameObject.GetComponent<girl1_animation>().ResetCustomization();
 		girl1.gameObject.GetComponent<girl1_animation>().PutCorrectClothes(); // we put the same clothes we had before
 		
 	}
