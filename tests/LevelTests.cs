@@ -115,6 +115,18 @@ public class LevelTests
 		score.Facebook_Share();
 		Assert.Equal( 2, FB.shared.Count );
 
+		score.Click_Review();
+		UI_Popup review = Popups( "UI Root2" ).Last();
+		review.ClickYes();
+		Assert.Equal( "http://www.coin-studio.example/online/rainingcoins/gotoapp.html", Application.lastOpenedURL );
+		Assert.Null( Child( GameObject.Find( "UI Root2" ), "UI_help" ) );
+		score.Click_HelpNeeded();
+		UI_Popup needHelp = Popups( "UI Root2" ).Last();
+		needHelp.ClickYes();
+		Assert.NotNull( Child( GameObject.Find( "UI Root2" ), "UI_help" ) );
+		Frames( 1 );
+		Assert.True( review == null && needHelp == null );
+
 		Offline();
 		score.Facebook_Invite();
 		score.Facebook_Share();
@@ -353,10 +365,12 @@ public class LevelTests
 		Assert.Equal( "gold not enough", Child( popup.gameObject, "UI_Popup2/Label" ).GetComponent<UILabel>().text );
 		Assert.Equal( "set by its opener", Child( plain.gameObject, "UI_Popup2/Label" ).GetComponent<UILabel>().text );
 		popup.popupId = 5;
+		Application.lastOpenedURL = null;
 		popup.ClickYes();
 		plain.ClickNo();
 		Frames( 1 );
 		Assert.True( popup == null && plain == null );
 		Assert.Equal( "Pista1_1", Application.loadedLevelName );
+		Assert.Null( Application.lastOpenedURL );
 	}
 }

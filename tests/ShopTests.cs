@@ -80,6 +80,12 @@ public class ShopTests
 		UI_Popup notEnough = Popups( "UI Root" ).Last();
 		Assert.Equal( "gold not enough", notEnough.textKey );
 		Assert.Equal( (int)UI_Popup.enumPopupId.shop_gold_not_enough, notEnough.popupId );
+		notEnough.ClickYes();
+		Assert.True( shop.scroll_gold.activeSelf && shop.tab1off.activeSelf );
+		Assert.False( shop.scroll_help.activeSelf || shop.tab1on.activeSelf );
+		Assert.Equal( "get gold", shop.label.GetComponent<UILocalize>().key );
+		Frames( 1 );
+		Assert.True( notEnough == null );
 
 		globals.SV_GOLD = 2000;
 		shop.Clicked_Tab1_Item4();

@@ -2,8 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// A popup added under a UI root. Its opener sets the fields right after adding it; Start shows
-/// the text of textKey. Yes acts by popupId (10 invites, 11 shares, from the score screen) and
-/// closes it; No closes it.
+/// the text of textKey. Yes acts by popupId (10 invites, 11 shares, 12 opens the game's page, 13
+/// opens the help panel, from the score screen; 2 opens the shop's gold tab) and closes it; No
+/// closes it.
 /// </summary>
 public class UI_Popup : MonoBehaviour {
 
@@ -43,6 +44,12 @@ public class UI_Popup : MonoBehaviour {
 			FindObjectOfType<UI_click_score> ().Facebook_Invite ();
 		} else if (popupId == 11) {
 			FindObjectOfType<UI_click_score> ().Facebook_Share ();
+		} else if (popupId == 12) {
+			globals.goto_Link ("http://www.coin-studio.example/online/rainingcoins/gotoapp.html");
+		} else if (popupId == 13) {
+			FindObjectOfType<UI_click_score> ().Click_Help ();
+		} else if (popupId == (int) enumPopupId.shop_gold_not_enough) {
+			FindObjectOfType<UI_menu_shop> ().Clicked_TabGold ();
 		}
 		Destroy (gameObject);
 	}
