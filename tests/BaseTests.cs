@@ -111,6 +111,10 @@ public class BaseTests
 		Time.timeScale = 1f;
 		for( int i = 0; i < 10 && answered == 0; i++ ) Engine.Frame( 0.5f );
 		Assert.Equal( main, answered );
+		int ran = 0;
+		for( int i = 0; i < 3; i++ ) NZAsyncManager.Instance.QueueOnMainThread( () => ran++ );
+		Engine.Frame( 0.5f );
+		Assert.Equal( 3, ran );
 		Assert.Same( NZAsyncManager.Instance, NZSingletonGO<NZAsyncManager>.Instance );
 		Assert.Equal( "NZAsyncManager", NZAsyncManager.Instance.name );
 	}

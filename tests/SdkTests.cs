@@ -217,6 +217,7 @@ public class SdkTests
 		Assert.Equal( GSPResultCode.GSP_RESULT_INVALID_ARGUMENT, log.report().code );
 		Assert.True( log.set( 1, "first" ).isSuccess() );
 		Assert.True( log.set( 50, "last" ).isSuccess() );
+		Assert.True( log.set( 50, "last, mended" ).isSuccess() );
 		Assert.Equal( GSPResultCode.GSP_RESULT_INVALID_ARGUMENT, log.set( 51, "past" ).code );
 		Assert.Equal( GSPResultCode.GSP_RESULT_INVALID_ARGUMENT, log.set( 0, "before" ).code );
 		Assert.True( log.report().isSuccess() );

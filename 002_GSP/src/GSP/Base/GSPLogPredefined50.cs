@@ -38,8 +38,8 @@ namespace GSP.Base
 				return new GSPResult(GSPResultCode.GSP_RESULT_INVALID_ARGUMENT, "out of range - index should be 1 ~ 50");
 			}
 
-			// Dictionary.Add throws ArgumentException if the same index is set twice.
-			m_logBody.Add(index, log);
+			// Setting the same index again replaces its entry.
+			m_logBody[index] = log;
 
 			return new GSPResult();
 		}

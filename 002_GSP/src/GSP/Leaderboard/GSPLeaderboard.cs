@@ -40,10 +40,9 @@ namespace GSP.Leaderboard
         public string       scoreCode           { get { return (string) getAttribute(keyForScoreCode); } }
         public string       name                { get { return (string) getAttribute(keyForName); } }
         /// <summary>
-        /// The stored value is in milliseconds. Integer division happens before the conversion to
-        /// double, so fractions of a second are dropped: 1999 ms gives 1.0 and 2000 ms gives 2.0.
+        /// The stored value is in milliseconds; this gives seconds, fractions kept: 1999 ms gives 1.999.
         /// </summary>
-        public double       resetTime           { get { return Convert.ToDouble(Convert.ToInt64(getAttribute(keyForResetTime))/1000); } }
+        public double       resetTime           { get { return Convert.ToDouble(Convert.ToInt64(getAttribute(keyForResetTime))/1000.0); } }
         public string       playerScope         { get { return (string) getAttribute(keyForPlayerScope); } }
         /// <summary>
         /// This unboxing cast only succeeds if the stored value is a boxed int (the enum's

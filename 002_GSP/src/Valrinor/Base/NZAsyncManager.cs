@@ -75,11 +75,11 @@ namespace Valrinor.Base
 
 			lock( _asyncActions ) {
 				_asyncActions.Enqueue( a );
-			}
 
-			if( workingThreadCount < _maxThreadCount ) {
-				IncreaseWorkingThreadCount();
-				ThreadPool.QueueUserWorkItem( new WaitCallback( ThreadProc ), null );
+				if( workingThreadCount < _maxThreadCount ) {
+					IncreaseWorkingThreadCount();
+					ThreadPool.QueueUserWorkItem( new WaitCallback( ThreadProc ), null );
+				}
 			}
 
 			NZDebug.Leave( "NZAsyncManager::RunAsync(" + workingThreadCount + ")" );
@@ -91,6 +91,7 @@ namespace Valrinor.Base
 
 			while( true ) {
 				if( _disabled ) {
+					decreaseWorkingThreadCount();
 					break;
 				}
 
@@ -99,6 +100,8 @@ namespace Valrinor.Base
 					if( _asyncActions.Count > 0 ) {
 						a = _asyncActions.Dequeue();
 					} else {
+						// Counted out under the queue's lock, so RunAsync starts a thread for what it queues next.
+						decreaseWorkingThreadCount();
 						break;
 					}
 				}
@@ -112,8 +115,6 @@ namespace Valrinor.Base
 					}
 				}
 			}
-
-			decreaseWorkingThreadCount();
 
 			NZDebug.Leave( "NZAsyncManager::ThreadProc(" + workingThreadCount + ")" );
 		}
@@ -153,24 +154,24 @@ namespace Valrinor.Base
 		private IEnumerator OnMainThreadActionDelegate()
 		{
 			while( true ) {
+				Action a = null;
 				lock( _mainThreadactions ) {
-					Action a = null;
-
 					if( _mainThreadactions.Count > 0 ) {
 						a = _mainThreadactions.Dequeue();
 					}
-
-					if( a != null ) {
-						try {
-							a();
-						}
-						catch( Exception e ) {
-							NZDebug.Exception( e );
-						}
-					}
 				}
 
-				yield return new WaitForSeconds( 0.5f );
+				if( a != null ) {
+					try {
+						a();
+					}
+					catch( Exception e ) {
+						NZDebug.Exception( e );
+					}
+				} else {
+					// Everything queued runs at once, outside the lock; the wait is only for an empty queue.
+					yield return new WaitForSeconds( 0.5f );
+				}
 			}
 		}
 #endif

@@ -93,6 +93,8 @@ namespace Valrinor.InterfaceBroker
 				NZDebug.Leave( "NZInterfaceBroker::AsynchronousRequest" );
 			} catch( Exception e ) {
 				NZDebug.Exception( e );
+				// The caller is answered with the failure reply that SynchronousRequest gives.
+				callback( NZJson.ObjectToJson( new Dictionary<string, object>() { { "result", new Dictionary<string, object>() { { "code", (int)NZResult.ResultCode.INTERNAL_ERROR }, { "description", e.ToString() } } } } ) );
 				NZDebug.Leave( "NZInterfaceBroker::AsynchronousRequest" );
 			}
 		}
