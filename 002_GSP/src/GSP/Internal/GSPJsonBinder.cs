@@ -69,7 +69,7 @@ internal class GSPJsonBinder
 
             Dictionary<string, object> root = new Dictionary<string, object>() {
                 {"result", new Dictionary<string, object>() {
-                    {"code", -99},
+                    {"code", (int)GSPResultCode.GSP_RESULT_INTERNAL_ERROR},
                     {"description", e.ToString()}
                 }},
             };

@@ -16,7 +16,7 @@ internal class GSPJsonParser
     {
         try {
             JsonReader reader = new JsonReader ();
-            return (Type)reader.Read<Type>(json);
+            return reader.Read<Type>(json);
         }
         catch (Exception e) {
             GSPDebug.Log("GSPJsonParser::JsonToObject Exception - " + e);

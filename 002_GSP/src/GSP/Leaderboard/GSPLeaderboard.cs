@@ -42,7 +42,7 @@ namespace GSP.Leaderboard
         /// <summary>
         /// The stored value is in milliseconds; this gives seconds, fractions kept: 1999 ms gives 1.999.
         /// </summary>
-        public double       resetTime           { get { return Convert.ToDouble(Convert.ToInt64(getAttribute(keyForResetTime))/1000.0); } }
+        public double       resetTime           { get { return Convert.ToInt64(getAttribute(keyForResetTime))/1000.0; } }
         public string       playerScope         { get { return (string) getAttribute(keyForPlayerScope); } }
         /// <summary>
         /// This unboxing cast only succeeds if the stored value is a boxed int (the enum's
