@@ -70,10 +70,10 @@ public class UI_click_score : MonoBehaviour {
 				Debug.Log ("unlocked round, first time");
 				globals.MN_RETURNMENU =  0;
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			} else {
 				Debug.Log ("still locked round");
@@ -87,10 +87,10 @@ public class UI_click_score : MonoBehaviour {
 					globals.MN_RETURNMENU =  30;
 				}
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			}
 		} else if (gameplay.pista_world == 2) {
@@ -98,10 +98,10 @@ public class UI_click_score : MonoBehaviour {
 				Debug.Log ("unlocked round, first time");
 				globals.MN_RETURNMENU =  0;
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			} else {
 				Debug.Log ("still locked round");
@@ -113,10 +113,10 @@ public class UI_click_score : MonoBehaviour {
 					globals.MN_RETURNMENU =  30;
 				}
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			}
 		} else if (gameplay.pista_world == 3) {
@@ -124,10 +124,10 @@ public class UI_click_score : MonoBehaviour {
 				Debug.Log ("unlocked round, first time");
 				globals.MN_RETURNMENU =  0;
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			} else {
 				Debug.Log ("still locked round");
@@ -139,10 +139,10 @@ public class UI_click_score : MonoBehaviour {
 					globals.MN_RETURNMENU =  30;
 				}
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			}
 		} else if (gameplay.pista_world == 4) {
@@ -150,10 +150,10 @@ public class UI_click_score : MonoBehaviour {
 				Debug.Log ("unlocked round, first time");
 				globals.MN_RETURNMENU =  0;
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			} else {
 				Debug.Log ("still locked round");
@@ -167,10 +167,10 @@ public class UI_click_score : MonoBehaviour {
 					globals.MN_RETURNMENU =  40;
 				}
 				globals.glob_transition = 1;
-				EMTransition tempbev;
-				tempbev = Instantiate (transition);
-				tempbev.gameObject.SetActive (true);
-				tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+				EMTransition newTransition;
+				newTransition = Instantiate (transition);
+				newTransition.gameObject.SetActive (true);
+				newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 				Time.timeScale = 1; // start
 			}
 		}
@@ -204,10 +204,10 @@ public class UI_click_score : MonoBehaviour {
 			nextpista = "Pista" +gameplay.pista_world + "_" + (gameplay.pista_number+1).ToString();
 		}
 		globals.glob_transition = 1;
-		EMTransition tempbev;
-		tempbev = Instantiate (transition);
-		tempbev.gameObject.SetActive (true);
-		tempbev.gameObject.GetComponent<transition_close>().pistaToGo = nextpista;
+		EMTransition newTransition;
+		newTransition = Instantiate (transition);
+		newTransition.gameObject.SetActive (true);
+		newTransition.gameObject.GetComponent<transition_close>().pistaToGo = nextpista;
 		Time.timeScale = 1; // start
 	}
 	
@@ -216,7 +216,7 @@ public class UI_click_score : MonoBehaviour {
 		if (globals.GL_ANALYTICS == 1) {
 			Analytics.CustomEvent("Score", new Dictionary<string, object>
 				{
-					{ "Reload", (string)Application.loadedLevelName }
+					{ "Reload", Application.loadedLevelName }
 			});
 		}
 		// This reloads the current scene directly, with no transition effect and no change to
@@ -245,10 +245,10 @@ public class UI_click_score : MonoBehaviour {
 			globals.MN_RETURNMENU =  4;
 		}
 		globals.glob_transition = 1;
-		EMTransition tempbev;
-		tempbev = Instantiate (transition);
-		tempbev.gameObject.SetActive (true);
-		tempbev.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
+		EMTransition newTransition;
+		newTransition = Instantiate (transition);
+		newTransition.gameObject.SetActive (true);
+		newTransition.gameObject.GetComponent<transition_close>().pistaToGo = "Menu";
 		Time.timeScale = 1; // start
 		
 	}
@@ -299,9 +299,8 @@ public class UI_click_score : MonoBehaviour {
 			// a count of 3. If the "to" key is absent, the count stays 0 and no reward is given.
 			foreach (string it in response.ResultDictionary.Keys) {
 				if (it == "to") {
-					string[] stringggg = null;
-					stringggg = response.ResultDictionary[it].ToString().Split(',');
-					friendsnumber = stringggg.Length;
+					string[] recipients = response.ResultDictionary[it].ToString().Split(',');
+					friendsnumber = recipients.Length;
 				}
 			}
 			
@@ -430,7 +429,7 @@ public class UI_click_score : MonoBehaviour {
 		if (globals.GL_ANALYTICS == 1) {
 			Analytics.CustomEvent("Facebook", new Dictionary<string, object>
 				{
-					{ "Feed Friends", (string)gameplay.pista_world.ToString()+"/"+gameplay.pista_number.ToString() }
+					{ "Feed Friends", gameplay.pista_world.ToString()+"/"+gameplay.pista_number.ToString() }
 			});
 		}
 		
@@ -497,9 +496,8 @@ public class UI_click_score : MonoBehaviour {
 				myImage = "http://www.coin-studio.example/online/rainingcoins/images/world4.jpg";
 			}
 			
-			string share = theshare;
 			// If no image case matches, myImage stays empty, and it is still passed to new Uri.
-			FB.ShareLink(new Uri("http://www.coin-studio.example/online/rainingcoins/gotoapp.html"), share, "Checkout my 'Raining Coins' greatness!", new Uri(myImage) , FacebookShareCallback);
+			FB.ShareLink(new Uri("http://www.coin-studio.example/online/rainingcoins/gotoapp.html"), theshare, "Checkout my 'Raining Coins' greatness!", new Uri(myImage) , FacebookShareCallback);
 			
 			
 		} else {

@@ -104,7 +104,7 @@ public class UI_gameplay_options : MonoBehaviour
 		}
 		globals.glob_transition = 1;
 
-		EMTransition newObject = Instantiate (transition) as EMTransition;
+		EMTransition newObject = Instantiate (transition);
 		newObject.gameObject.SetActive (true);
 		// The spawned transition reads pistaToGo to pick the scene it loads next.
 		newObject.gameObject.GetComponent<transition_close> ().pistaToGo = "Menu";
@@ -125,7 +125,7 @@ public class UI_gameplay_options : MonoBehaviour
 		}
 		globals.glob_transition = 1;
 
-		EMTransition newObject = Instantiate (transition) as EMTransition;
+		EMTransition newObject = Instantiate (transition);
 		newObject.gameObject.SetActive (true);
 		newObject.gameObject.GetComponent<transition_close> ().pistaToGo = "Start";
 	

@@ -578,8 +578,7 @@ public class UI_menu_shop : MonoBehaviour {
 			int arrNumber = 0;
 			foreach (string key in response.ResultDictionary.Keys) {
 				if (key == "to") {
-					string[] friendArray = null;
-					friendArray = response.ResultDictionary[key].ToString().Split(","[0]);
+					string[] friendArray = response.ResultDictionary[key].ToString().Split(","[0]);
 					arrNumber = friendArray.Length;
 				}
 			}

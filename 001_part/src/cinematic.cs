@@ -56,7 +56,7 @@ public class cinematic : MonoBehaviour {
 
 		// Music is swapped only when enabled; otherwise the intro's source keeps its own state.
 		if (globals.SV_MUSIC == 1) {
-			this.gameObject.gameObject.GetComponent<AudioSource> ().Stop ();
+			this.gameObject.GetComponent<AudioSource> ().Stop ();
 			pista.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 
@@ -82,7 +82,7 @@ public class cinematic : MonoBehaviour {
 		gameplay_menu.cinematic_playing = false;
 
 		if (globals.SV_MUSIC == 1) {
-			this.gameObject.gameObject.GetComponent<AudioSource> ().Stop ();
+			this.gameObject.GetComponent<AudioSource> ().Stop ();
 			pista.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 
@@ -107,7 +107,7 @@ public class cinematic : MonoBehaviour {
 		gameplay_menu.cinematic_playing = false;
 
 		if (globals.SV_MUSIC == 1) {
-			this.gameObject.gameObject.GetComponent<AudioSource> ().Stop ();
+			this.gameObject.GetComponent<AudioSource> ().Stop ();
 			pista.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 
@@ -132,7 +132,7 @@ public class cinematic : MonoBehaviour {
 		gameplay_menu.cinematic_playing = false;
 
 		if (globals.SV_MUSIC == 1) {
-			this.gameObject.gameObject.GetComponent<AudioSource> ().Stop ();
+			this.gameObject.GetComponent<AudioSource> ().Stop ();
 			pista.gameObject.GetComponent<AudioSource> ().Play ();
 		}
 

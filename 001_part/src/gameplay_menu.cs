@@ -2609,7 +2609,7 @@ public class gameplay_menu : MonoBehaviour
 			// overlap it.
 			if (globals.SV_MUSIC==1)
 			{
-				this.gameObject.gameObject.GetComponent<AudioSource>().Stop();
+				this.gameObject.GetComponent<AudioSource>().Stop();
 			}
 			cinematic.SetActive(true);
 

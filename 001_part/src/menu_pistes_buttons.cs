@@ -92,11 +92,11 @@ public class menu_pistes_buttons : MonoBehaviour
 		// Set before the transition is created, so it already reads 1 when the new object's own
 		// code starts.
 		globals.glob_transition = 1;
-		EMTransition t = (EMTransition)Instantiate (transition);
-		t.gameObject.SetActive (true);	
+		EMTransition newTransition = Instantiate (transition);
+		newTransition.gameObject.SetActive (true);	
 		// Assigned after SetActive, so the Awake and OnEnable of transition_close have already run
 		// without it; only code that runs later, such as Start, can read the scene name.
-		t.gameObject.GetComponent<transition_close> ().pistaToGo = sceneToGo; // Which Scene
+		newTransition.gameObject.GetComponent<transition_close> ().pistaToGo = sceneToGo; // Which Scene
 	}
 
 	/// <summary>
@@ -359,12 +359,12 @@ public class menu_pistes_buttons : MonoBehaviour
 	/// its stars inactive.
 	/// </summary>
 	private void SetButton(int no){
-		int i5 = no - 1;
+		int index = no - 1;
 		
-		if (level == 1){ buttonSET = globals.MN_WORLD1_BUTT[i5]; }
-		else if (level == 2){ buttonSET = globals.MN_WORLD2_BUTT[i5]; }
-		else if (level == 3){ buttonSET = globals.MN_WORLD3_BUTT[i5]; }
-		else if (level == 4){ buttonSET = globals.MN_WORLD4_BUTT[i5]; }
+		if (level == 1){ buttonSET = globals.MN_WORLD1_BUTT[index]; }
+		else if (level == 2){ buttonSET = globals.MN_WORLD2_BUTT[index]; }
+		else if (level == 3){ buttonSET = globals.MN_WORLD3_BUTT[index]; }
+		else if (level == 4){ buttonSET = globals.MN_WORLD4_BUTT[index]; }
 		
 		// Any no outside 1 to 20 falls back to butt1.
 		GameObject buttonToUse = butt1;
