@@ -1,6 +1,6 @@
 /*
  * Stand-in for the SDK's native library GSPJsonBinder and the game-services server behind it.
- * It answers the JSON requests of 002_GSP in memory for the life of the process: a session, the
+ * It answers the JSON requests of GSP in memory for the life of the process: a session, the
  * local player and the players it was asked to follow, leaderboards, coupons, delivered items,
  * notices and logs. Every answer is computed from the requests it got. JSON through cJSON.
  * Calls come from worker threads too: one mutex guards the state.
